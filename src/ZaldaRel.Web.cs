@@ -422,4 +422,199 @@ namespace ZaldaRel.PartsVendors.Repositories {
 
 	#endregion
 
+	#region ExchangeRateRepository
+
+	public class ExchangeRateRepository
+	{
+		private static Entities.ExchangeRateRow.RowFields fld { get { return Entities.ExchangeRateRow.Fields; } }
+
+		public SaveResponse Create(IUnitOfWork uow, SaveRequest<Entities.ExchangeRateRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Create);
+		}
+
+		public SaveResponse Update(IUnitOfWork uow, SaveRequest<Entities.ExchangeRateRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Update);
+		}
+
+		public DeleteResponse Delete(IUnitOfWork uow, DeleteRequest request)
+		{
+			return new MyDeleteHandler().Process(uow, request);
+		}
+
+		public RetrieveResponse<Entities.ExchangeRateRow> Retrieve(IDbConnection connection, RetrieveRequest request)
+		{
+			return new MyRetrieveHandler().Process(connection, request);
+		}
+
+		public ListResponse<Entities.ExchangeRateRow> List(IDbConnection connection, ListRequest request)
+		{
+			return new MyListHandler().Process(connection, request);
+		}
+
+		private class MySaveHandler : SaveRequestHandler<Entities.ExchangeRateRow> {}
+		private class MyDeleteHandler : DeleteRequestHandler<Entities.ExchangeRateRow> {}
+		private class MyRetrieveHandler : RetrieveRequestHandler<Entities.ExchangeRateRow> {}
+		private class MyListHandler : ListRequestHandler<Entities.ExchangeRateRow> {}
+	}
+
+	#endregion
+
+	#region CompanyRepository
+
+	public class CompanyRepository
+	{
+		private static Entities.CompanyRow.RowFields fld { get { return Entities.CompanyRow.Fields; } }
+
+		public SaveResponse Create(IUnitOfWork uow, SaveRequest<Entities.CompanyRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Create);
+		}
+
+		public SaveResponse Update(IUnitOfWork uow, SaveRequest<Entities.CompanyRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Update);
+		}
+
+		public DeleteResponse Delete(IUnitOfWork uow, DeleteRequest request)
+		{
+			return new MyDeleteHandler().Process(uow, request);
+		}
+
+		public RetrieveResponse<Entities.CompanyRow> Retrieve(IDbConnection connection, RetrieveRequest request)
+		{
+			return new MyRetrieveHandler().Process(connection, request);
+		}
+
+		public ListResponse<Entities.CompanyRow> List(IDbConnection connection, ListRequest request)
+		{
+			return new MyListHandler().Process(connection, request);
+		}
+
+		private class MySaveHandler : SaveRequestHandler<Entities.CompanyRow> {}
+		private class MyDeleteHandler : DeleteRequestHandler<Entities.CompanyRow> {}
+		private class MyRetrieveHandler : RetrieveRequestHandler<Entities.CompanyRow> {}
+		private class MyListHandler : ListRequestHandler<Entities.CompanyRow> {}
+	}
+
+	#endregion
+
+	#region ShipmentRepository
+
+	public class ShipmentRepository
+	{
+		private static Entities.ShipmentRow.RowFields fld { get { return Entities.ShipmentRow.Fields; } }
+
+		public SaveResponse Create(IUnitOfWork uow, SaveRequest<Entities.ShipmentRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Create);
+		}
+
+		public SaveResponse Update(IUnitOfWork uow, SaveRequest<Entities.ShipmentRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Update);
+		}
+
+		public DeleteResponse Delete(IUnitOfWork uow, DeleteRequest request)
+		{
+			return new MyDeleteHandler().Process(uow, request);
+		}
+
+		public RetrieveResponse<Entities.ShipmentRow> Retrieve(IDbConnection connection, RetrieveRequest request)
+		{
+			return new MyRetrieveHandler().Process(connection, request);
+		}
+
+		public ListResponse<Entities.ShipmentRow> List(IDbConnection connection, ListRequest request)
+		{
+			return new MyListHandler().Process(connection, request);
+		}
+
+		private class MySaveHandler : SaveRequestHandler<Entities.ShipmentRow> {}
+		private class MyDeleteHandler : DeleteRequestHandler<Entities.ShipmentRow> {}
+		private class MyRetrieveHandler : RetrieveRequestHandler<Entities.ShipmentRow> {}
+		private class MyListHandler : ListRequestHandler<Entities.ShipmentRow> {}
+	}
+
+	#endregion
+
+	#region CustomerDefineRepository
+
+	public class CustomerDefineRepository
+	{
+		private static Entities.CustomerDefineRow.RowFields fld { get { return Entities.CustomerDefineRow.Fields; } }
+
+		public SaveResponse Create(IUnitOfWork uow, SaveRequest<Entities.CustomerDefineRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Create);
+		}
+
+		public SaveResponse Update(IUnitOfWork uow, SaveRequest<Entities.CustomerDefineRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Update);
+		}
+
+		public DeleteResponse Delete(IUnitOfWork uow, DeleteRequest request)
+		{
+			return new MyDeleteHandler().Process(uow, request);
+		}
+
+		public RetrieveResponse<Entities.CustomerDefineRow> Retrieve(IDbConnection connection, RetrieveRequest request)
+		{
+			return new MyRetrieveHandler().Process(connection, request);
+		}
+
+		public ListResponse<Entities.CustomerDefineRow> List(IDbConnection connection, ListRequest request)
+		{
+			return new MyListHandler().Process(connection, request);
+		}
+
+		private class MySaveHandler : SaveRequestHandler<Entities.CustomerDefineRow> {}
+		private class MyDeleteHandler : DeleteRequestHandler<Entities.CustomerDefineRow> {}
+		private class MyRetrieveHandler : RetrieveRequestHandler<Entities.CustomerDefineRow> {}
+		private class MyListHandler : ListRequestHandler<Entities.CustomerDefineRow> {}
+	}
+
+	#endregion
+
+	#region PartsRepository
+
+	public class PartsRepository
+	{
+		private static Entities.PartsRow.RowFields fld { get { return Entities.PartsRow.Fields; } }
+
+		public SaveResponse Create(IUnitOfWork uow, SaveRequest<Entities.PartsRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Create);
+		}
+
+		public SaveResponse Update(IUnitOfWork uow, SaveRequest<Entities.PartsRow> request)
+		{
+			return new MySaveHandler().Process(uow, request, SaveRequestType.Update);
+		}
+
+		public DeleteResponse Delete(IUnitOfWork uow, DeleteRequest request)
+		{
+			return new MyDeleteHandler().Process(uow, request);
+		}
+
+		public RetrieveResponse<Entities.PartsRow> Retrieve(IDbConnection connection, RetrieveRequest request)
+		{
+			return new MyRetrieveHandler().Process(connection, request);
+		}
+
+		public ListResponse<Entities.PartsRow> List(IDbConnection connection, ListRequest request)
+		{
+			return new MyListHandler().Process(connection, request);
+		}
+
+		private class MySaveHandler : SaveRequestHandler<Entities.PartsRow> {}
+		private class MyDeleteHandler : DeleteRequestHandler<Entities.PartsRow> {}
+		private class MyRetrieveHandler : RetrieveRequestHandler<Entities.PartsRow> {}
+		private class MyListHandler : ListRequestHandler<Entities.PartsRow> {}
+	}
+
+	#endregion
+
 }

@@ -77,6 +77,58 @@ namespace ZaldaRel.PartsVendors.Entities
 		}
 	}
 	#endregion
+	#region TypeRow
+	[ConnectionKey("Default"), TableName("[dbo].[TYPE]")]
+	[DisplayName("Type"), InstanceName("Type")]
+	[TwoLevelCached]
+	[ReadPermission("PartsVendors:Type")]
+	[ModifyPermission("PartsVendors:Type")]
+	[LookupScript("PartsVendors.Type")]
+	public sealed class TypeRow : Row, IIdRow, IEntity, INameRow
+	{
+		[DisplayName("Typeid"), Column("TYPEID"), Identity, SortOrder(1), Visible(false)]
+		public Int32? Typeid
+		{
+			get { return Fields.Typeid[this]; }
+			set { Fields.Typeid[this] = value; }
+		}
+		
+		[DisplayName("Type"), Column("TYPEType"), Size(50), NotNull, QuickSearch]
+		public String TypeType
+		{
+			get { return Fields.TypeType[this]; }
+			set { Fields.TypeType[this] = value; }
+		}
+		
+		IIdField IIdRow.IdField
+		{
+			get { return Fields.Typeid; }
+		}
+		
+		StringField INameRow.NameField
+		{
+			get { return Fields.TypeType; }
+		}
+		
+		public static readonly RowFields Fields = new RowFields().Init();
+		
+		public TypeRow()
+			: base(Fields)
+		{
+		}
+		
+		public class RowFields : RowFieldsBase
+		{
+			public Int32Field Typeid;
+			public StringField TypeType;
+			public RowFields()
+				: base()
+			{
+				LocalTextPrefix = "PartsVendors.Type";
+			}
+		}
+	}
+	#endregion
 	#region ExchangeRateRow
 	[ConnectionKey("Default"), TableName("[dbo].[CUR]")]
 	[DisplayName("Exchange Rate"), InstanceName("Exchange Rate")]

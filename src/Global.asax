@@ -1,0 +1,1 @@
+<%@ Application Inherits="ZaldaRel.MvcApplication" Language="C#" %>
