@@ -13,7 +13,6 @@ namespace Serenity.ComponentModel
     public class BasedOnRowAttribute : Attribute { public Type RowType; public BasedOnRowAttribute(Type rowType) { RowType = rowType; } }
     public class VisibleAttribute : Attribute { public bool Value; public VisibleAttribute(bool value = true) { Value = value; } }
     public class EditLinkAttribute : Attribute { }
-    public class WidthAttribute : Attribute { public int Value; public WidthAttribute(int value) { Value = value; } }
 
     public abstract class EditorTypeAttribute : Attribute
     {

@@ -135,13 +135,13 @@ namespace Serenity.Data
 
         public string SelectList => string.Join(", ", All.Select(f => f.Select + " AS `" + f.Name + "`"));
 
-        public List<TRow> Read<TRow>(IDbConnection connection, string sql, List<object> args) where TRow : Row, new()
+        public List<Row> Read(IDbConnection connection, string sql, List<object> args)
         {
-            var rows = new List<TRow>();
+            var rows = new List<Row>();
             using (var reader = connection.Reader(sql, args))
                 while (reader.Read())
                 {
-                    var row = new TRow();
+                    var row = (Row)Activator.CreateInstance(RowType);
                     foreach (var field in All)
                         field.AsObject(row, reader[field.Name]);
                     rows.Add(row);

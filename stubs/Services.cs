@@ -78,7 +78,7 @@ namespace Serenity.Services
         public RetrieveResponse<TRow> Process(IDbConnection connection, RetrieveRequest request)
         {
             var row = new TRow();
-            var entity = row.Table.Read<TRow>(connection, "SELECT " + row.Table.SelectList + " " + row.Table.From
+            var entity = (TRow)row.Table.Read(connection, "SELECT " + row.Table.SelectList + " " + row.Table.From
                 + " WHERE " + row.IdField.Select + " = @p0", new List<object> { request.EntityId }).FirstOrDefault();
             return new RetrieveResponse<TRow> { Entity = entity ?? throw new ValidationError("RecordNotFound", "Record not found.") };
         }
@@ -111,8 +111,8 @@ namespace Serenity.Services
                 .DefaultIfEmpty("`" + row.IdField.Name + "`");
             return new ListResponse<TRow>
             {
-                Entities = table.Read<TRow>(connection, "SELECT " + table.SelectList + " " + sql + " ORDER BY " + string.Join(", ", order)
-                    + (request.Take > 0 ? " LIMIT " + request.Take + " OFFSET " + request.Skip : ""), args),
+                Entities = table.Read(connection, "SELECT " + table.SelectList + " " + sql + " ORDER BY " + string.Join(", ", order)
+                    + (request.Take > 0 ? " LIMIT " + request.Take + " OFFSET " + request.Skip : ""), args).Cast<TRow>().ToList(),
                 TotalCount = Convert.ToInt32(connection.Scalar("SELECT COUNT(*) " + sql, args)),
                 Skip = request.Skip,
                 Take = request.Take

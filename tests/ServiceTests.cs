@@ -147,5 +147,60 @@ namespace ZaldaRel.Tests
                 Assert.Equal(20170628L, command.ExecuteScalar());
             }
         }
+
+        [Theory]
+        [InlineData("Settings/Type", "Type")]
+        [InlineData("Settings/Units", "Units")]
+        [InlineData("Settings/ExchangeRate", "ExchangeRate")]
+        [InlineData("Settings/Company", "Company")]
+        [InlineData("Settings/Shipment", "Shipment")]
+        [InlineData("Settings/CustomerDefine", "CustomerDefine")]
+        [InlineData("Settings/CustomerDefine/ShowUserFields", "UserFields")]
+        [InlineData("Parts", "Parts")]
+        public void PageAnswersWithItsGrid(string path, string grid)
+        {
+            var html = Http.GetStringAsync("PartsVendors/" + path).Result;
+            Assert.Contains("<div id=\"GridDiv\"></div>", html);
+            Assert.Contains("start(\"" + grid + "\")", html);
+        }
+
+        public static JObject DynamicData(string name) => JObject.Parse(Http.GetStringAsync("DynamicData/" + name).Result);
+
+        [Fact]
+        public void FormsAndColumnsCarryTheirEditorsFromTheRow()
+        {
+            var items = DynamicData("Form.PartsVendors.Parts")["items"].ToDictionary(i => (string)i["name"]);
+            Assert.Equal(new[] { "General", "Product Property", "More...", "Product Images", "Product Files", "Notes" },
+                items.Values.Select(i => (string)i["category"]).Distinct());
+            Assert.Equal("P/N", (string)items["PnPartNumber"]["title"]);
+            Assert.True((bool)items["PnPartNumber"]["required"]);
+            Assert.Equal(50, (int)items["PnPartNumber"]["maxLength"]);
+            Assert.Equal("Lookup", (string)items["Pnunid"]["editorType"]);
+            Assert.Equal("PartsVendors.Units", (string)items["Pnunid"]["editorParams"]["lookupKey"]);
+            Assert.True((bool)items["PnTypeId"]["editorParams"]["inplaceAdd"]);
+            Assert.Equal(4, (int)items["PnTypeId"]["defaultValue"]);
+            Assert.Equal(new[] { "String", "Decimal", "Date", "TextArea", "ImageUpload", "MultipleImageUpload", "MultipleFileUpload" },
+                new[] { "PnTitle", "PnQty", "PnDate", "PnNotes", "PnPrimaryImage", "PnGalleryImages", "PnFileNames" }.Select(n => (string)items[n]["editorType"]));
+            Assert.Equal(5, (int)items["PnNotes"]["editorParams"]["rows"]);
+            Assert.True((bool)items["PnFileNames"]["editorParams"]["allowNonImage"]);
+
+            var customerDefine = DynamicData("Form.PartsVendors.CustomerDefine")["items"];
+            Assert.Equal("Boolean", (string)customerDefine[6]["editorType"]);
+            Assert.Equal("Integer", (string)customerDefine[10]["editorType"]);
+            Assert.Equal("User1", (string)DynamicData("Form.PartsVendors.UserFieldsForm")["items"][1]["title"]);
+            var column = DynamicData("Columns.PartsVendors.Units")["items"][0];
+            Assert.True((bool)column["editLink"]);
+            Assert.Equal("Use Unit", (string)column["title"]);
+        }
+
+        [Fact]
+        public void LookupHoldsARowJustCreated()
+        {
+            var unit = Unique();
+            var id = Create("Units", new { UnUseUnits = unit, UnPurchUnits = "box", UnConvUnits = 1 });
+            var lookup = DynamicData("Lookup.PartsVendors.Units");
+            Assert.Equal("UnUseUnits", (string)lookup["Params"]["textField"]);
+            Assert.Equal(unit, (string)lookup["Items"].Single(i => (int)i["Unid"] == id)["UnUseUnits"]);
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace ZaldaRel.PartsVendors.Entities
 	[TwoLevelCached]
 	[ReadPermission("PartsVenros:Units")]
 	[ModifyPermission("PartsVenros:Units")]
-	[LookupScript("PartsVenros.Units")]
+	[LookupScript("PartsVendors.Units")]
 	public sealed class UnitsRow : Row, IIdRow, IEntity, INameRow
 	{
         [DisplayName("Unid"), Identity, SortOrder(1), Visible(false)]
