@@ -4,7 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Reflection;
+using Serenity.ComponentModel;
 using Serenity.Data;
+using Serenity.Web;
 
 namespace Serenity.Services
 {
@@ -59,6 +62,11 @@ namespace Serenity.Services
                     uow.Connection.Scalar("UPDATE " + row.Table.TableName + " SET " + string.Join(", ", columns.Select((c, i) => c + " = @p" + i))
                         + " WHERE `" + id.Column + "` = @p" + columns.Count, args);
             }
+            foreach (var field in row.Table.All.Where(f => f.IsAssigned(row)))
+                if (field.Property.GetCustomAttribute<ImageUploadEditorAttribute>() is ImageUploadEditorAttribute editor
+                    && FileController.Keep((string)field.AsObject(row), editor, entityId) is string kept && kept != (string)field.AsObject(row))
+                    uow.Connection.Scalar("UPDATE " + row.Table.TableName + " SET `" + field.Column + "` = @p0 WHERE `" + id.Column + "` = @p1",
+                        new List<object> { kept, entityId });
             return new SaveResponse { EntityId = entityId };
         }
     }

@@ -202,5 +202,30 @@ namespace ZaldaRel.Tests
             Assert.Equal("UnUseUnits", (string)lookup["Params"]["textField"]);
             Assert.Equal(unit, (string)lookup["Items"].Single(i => (int)i["Unid"] == id)["UnUseUnits"]);
         }
+
+        public static string Upload(string name, byte[] content)
+        {
+            var form = new MultipartFormDataContent { { new ByteArrayContent(content), "files[]", name } };
+            return (string)JObject.Parse(Http.PostAsync("File/TemporaryUpload", form).Result.Content.ReadAsStringAsync().Result)["TemporaryFile"];
+        }
+
+        [Fact]
+        public void SavingAPartKeepsItsUploadsUnderTheirFilenameFormat()
+        {
+            var image = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg==");
+            var primary = Upload("p.png", image);
+            var files = new JArray { new JObject { ["Filename"] = Upload("spec.pdf", Encoding.ASCII.GetBytes("%PDF-1.4")), ["OriginalName"] = "spec.pdf" } };
+            var id = Create("Parts", new { PnPartNumber = Unique(), PnPrimaryImage = primary, PnFileNames = files.ToString() });
+
+            var part = Call("Parts/Retrieve", new { EntityId = id })["Entity"];
+            var kept = (string)part["PnPrimaryImage"];
+            Assert.StartsWith("Products/PrimaryImage/" + id + "_", kept);
+            Assert.Equal(image, Http.GetByteArrayAsync("upload/" + kept).Result);
+            Assert.Equal(image, Http.GetByteArrayAsync("upload/" + kept.Replace(".png", "_t.jpg")).Result);
+            Assert.Equal(404, (int)Http.GetAsync("upload/" + primary).Result.StatusCode);
+            var file = JArray.Parse((string)part["PnFileNames"]).Single();
+            Assert.StartsWith("Products/GalleryFiles/" + id + "_", (string)file["Filename"]);
+            Assert.Equal("spec.pdf", (string)file["OriginalName"]);
+        }
     }
 }
