@@ -125,7 +125,7 @@ namespace Serenity.Data
 
     public class RowFieldsBase
     {
-        public string LocalTextPrefix, TableName, ConnectionKey, ReadPermission, ModifyPermission, DisplayName, InstanceName, LookupKey;
+        public string LocalTextPrefix, TableName, ConnectionKey, ReadPermission, DisplayName, InstanceName, LookupKey;
         public Type RowType;
         public List<Field> All = new List<Field>();
         public Field ByName(string name) => All.FirstOrDefault(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
@@ -159,7 +159,6 @@ namespace Serenity.Data
             fields.TableName = SqlConnections.Sql(rowType.GetCustomAttribute<TableNameAttribute>().Name);
             fields.ConnectionKey = rowType.GetCustomAttribute<ConnectionKeyAttribute>()?.Value;
             fields.ReadPermission = rowType.GetCustomAttribute<ReadPermissionAttribute>()?.Permission;
-            fields.ModifyPermission = rowType.GetCustomAttribute<ModifyPermissionAttribute>()?.Permission;
             fields.DisplayName = rowType.GetCustomAttribute<DisplayNameAttribute>()?.DisplayName;
             fields.InstanceName = rowType.GetCustomAttribute<InstanceNameAttribute>()?.Value;
             fields.LookupKey = rowType.GetCustomAttribute<LookupScriptAttribute>()?.Key;
