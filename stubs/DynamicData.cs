@@ -17,8 +17,8 @@ namespace Serenity.Web
         private static readonly List<Type> Types = AppDomain.CurrentDomain.GetAssemblies()
             .Where(a => a.GetReferencedAssemblies().Any(r => r.Name == "Serenity.Stub")).SelectMany(a => a.GetTypes()).ToList();
 
-        private static IEnumerable<RowFieldsBase> Rows => Types.Where(t => typeof(Row).IsAssignableFrom(t))
-            .Select(t => ((Row)Activator.CreateInstance(t)).Table);
+        private static readonly List<RowFieldsBase> Rows = Types.Where(t => typeof(Row).IsAssignableFrom(t))
+            .Select(t => ((Row)Activator.CreateInstance(t)).Table).ToList();
 
         // the row names the grids and dialogs show, as corelib's local texts
         public static string RowTexts() => JsonConvert.SerializeObject(Rows.SelectMany(r => new[] {
