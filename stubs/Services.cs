@@ -64,7 +64,7 @@ namespace Serenity.Services
             }
             foreach (var field in row.Table.All.Where(f => f.IsAssigned(row)))
                 if (field.Property.GetCustomAttribute<ImageUploadEditorAttribute>() is ImageUploadEditorAttribute editor
-                    && FileController.Keep((string)field.AsObject(row), editor, entityId) is string kept && kept != (string)field.AsObject(row))
+                    && field.AsObject(row) is string value && FileController.Keep(value, editor, entityId) is string kept && kept != value)
                     uow.Connection.Scalar("UPDATE " + row.Table.TableName + " SET `" + field.Column + "` = @p0 WHERE `" + id.Column + "` = @p1",
                         new List<object> { kept, entityId });
             return new SaveResponse { EntityId = entityId };
