@@ -214,8 +214,9 @@ namespace ZaldaRel.Tests
         {
             var image = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg==");
             var primary = Upload("p.png", image);
-            var files = new JArray { new JObject { ["Filename"] = Upload("spec.pdf", Encoding.ASCII.GetBytes("%PDF-1.4")), ["OriginalName"] = "spec.pdf" } };
-            var id = Create("Parts", new { PnPartNumber = Unique(), PnPrimaryImage = primary, PnFileNames = files.ToString() });
+            var files = new JArray(Enumerable.Range(0, 4).Select(i => new JObject { ["Filename"] = Upload("spec.pdf", Encoding.ASCII.GetBytes("%PDF-1.4")), ["OriginalName"] = "spec.pdf" }));
+            var gallery = new JArray(Enumerable.Range(0, 4).Select(i => new JObject { ["Filename"] = Upload("g.png", image) }));
+            var id = Create("Parts", new { PnPartNumber = Unique(), PnPrimaryImage = primary, PnGalleryImages = gallery.ToString(), PnFileNames = files.ToString() });
 
             var part = Call("Parts/Retrieve", new { EntityId = id })["Entity"];
             var kept = (string)part["PnPrimaryImage"];
@@ -223,9 +224,8 @@ namespace ZaldaRel.Tests
             Assert.Equal(image, Http.GetByteArrayAsync("upload/" + kept).Result);
             Assert.Equal(image, Http.GetByteArrayAsync("upload/" + kept.Replace(".png", "_t.jpg")).Result);
             Assert.Equal(404, (int)Http.GetAsync("upload/" + primary).Result.StatusCode);
-            var file = JArray.Parse((string)part["PnFileNames"]).Single();
-            Assert.StartsWith("Products/GalleryFiles/" + id + "_", (string)file["Filename"]);
-            Assert.Equal("spec.pdf", (string)file["OriginalName"]);
+            Assert.Equal(4, JArray.Parse((string)part["PnGalleryImages"]).Count(f => ((string)f["Filename"]).StartsWith("Products/GalleryImages/" + id + "_")));
+            Assert.Equal(4, JArray.Parse((string)part["PnFileNames"]).Count(f => ((string)f["Filename"]).StartsWith("Products/GalleryFiles/" + id + "_") && (string)f["OriginalName"] == "spec.pdf"));
         }
     }
 }

@@ -208,7 +208,7 @@ namespace ZaldaRel.PartsVendors.Entities
             set { Fields.PnPrimaryImage[this] = value; }
         }
 
-        [DisplayName("Gallery Images"), Size(255)]
+        [DisplayName("Gallery Images"), Size(-1)]
         [MultipleImageUploadEditor(FilenameFormat = "Products/GalleryImages/~")]
         public String PnGalleryImages
         {
@@ -216,7 +216,7 @@ namespace ZaldaRel.PartsVendors.Entities
             set { Fields.PnGalleryImages[this] = value; }
         }
 
-        [DisplayName("Relative Files"), Size(255)]
+        [DisplayName("Relative Files"), Size(-1)]
         [MultipleFileUploadEditor(FilenameFormat = "Products/GalleryFiles/~")]
         public String PnFileNames
         {

@@ -83,7 +83,7 @@ namespace ZaldaRel.Migrations.DefaultDB
                 .WithColumn("PNUser8").AsString(100).Nullable()
                 .WithColumn("PNDate").AsDateTime().Nullable()
                 .WithColumn("PnPrimaryImage").AsString(255).Nullable()
-                .WithColumn("PnGalleryImages").AsString(255).Nullable();
+                .WithColumn("PnGalleryImages").AsString(int.MaxValue).Nullable();
         }
     }
 }

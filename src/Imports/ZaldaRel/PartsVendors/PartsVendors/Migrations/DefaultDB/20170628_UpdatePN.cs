@@ -8,7 +8,7 @@ namespace ZaldaRel.Migrations.DefaultDB
         public override void Up()
         {
             Alter.Table("PN")
-                .AddColumn("PNFileNames").AsString().Nullable();
+                .AddColumn("PNFileNames").AsString(int.MaxValue).Nullable();
         }
     }
 }
